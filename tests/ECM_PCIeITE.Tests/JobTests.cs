@@ -190,5 +190,51 @@ namespace ECM_PCIeITE.Tests
                 Assert.Equal(5, Regex.Matches(Log(form), "Read Failed").Count);
             });
         }
+
+        [Fact]
+        public void Reset_AfterConfirmation_SendsBB()
+        {
+            Run(form =>
+            {
+                Open(form);
+                State(form, form.btnPreOP, "0x2");
+                Assert.Equal(new[] { "PCIe will be Reset." }, Answer(() => Click(form, "btnReset"), "Cancel"));
+                Assert.Equal(0, NEXTWPCIe.cmdData[0].CMD);
+                Answer(() => Click(form, "btnReset"));
+                Assert.Equal(0xBB, NEXTWPCIe.cmdData[0].CMD);
+                WaitFor(() => Master(form).Contains("State=0x1"));
+            });
+        }
+
+        [Fact]
+        public void Log_IsSavedAsRtf_AndCleared()
+        {
+            Run(form =>
+            {
+                // A folder of its own: Mono's dialog can hang on closing while it makes thumbnails.
+                string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+                Directory.CreateDirectory(folder);
+                string file = Path.Combine(folder, "log.rtf");
+                Get<SaveFileDialog>(form, "saveFileLog").FileName = file;
+                Answer(() => Get<ToolStripMenuItem>(form, "saveAsFileToolStripMenuItem").PerformClick(), "Save");
+                string saved = File.ReadAllText(file);
+                Directory.Delete(folder, true);
+                Assert.StartsWith("{\\rtf", saved);
+                Assert.Contains("Closed", saved);
+                Get<ToolStripMenuItem>(form, "clearAllToolStripMenuItem").PerformClick();
+                Assert.Equal("", Log(form));
+            });
+        }
+
+        [Fact]
+        public void About_ShowsVersionAndCopyright()
+        {
+            Run(form =>
+            {
+                string text = Answer(() => Get<ToolStripMenuItem>(form, "aboutToolStripMenuItem").PerformClick()).Single();
+                Assert.Contains("Ver " + FileVersionInfo.GetVersionInfo(typeof(frmITE).Assembly.Location).ProductVersion, text);
+                Assert.Contains("(c)2018", text);
+            });
+        }
     }
 }
