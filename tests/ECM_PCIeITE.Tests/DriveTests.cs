@@ -127,26 +127,25 @@ namespace ECM_PCIeITE.Tests
             Run(form =>
             {
                 ToOP(form);
-                Choose(form, "3 (Drive)");
                 form.numHoming.Value = 6;
                 form.txtHomeOffset.Text = "-300";
                 form.btnGoHome.PerformClick();
-                Assert.Equal(0x18, NEXTWPCIe.cmdData[3].CMD);
-                Assert.Equal(0, NEXTWPCIe.cmdData[1].CMD);
+                Assert.Equal(new[] { 0x18, 0x18, 0x18, 0 }, Enumerable.Range(1, 4).Select(i => (int)NEXTWPCIe.cmdData[i].CMD));
                 WaitFor(() => Log(form).Contains("Go home finish."));
-                Assert.Equal(-300, Position(3));
-                Assert.Contains("3 (Drive) Set home mode = 6, offset = -300", Log(form));
+                Assert.Equal(new[] { -300, -300, -300 }, Enumerable.Range(1, 3).Select(Position));
+                Assert.Contains("All Slaves Set home mode = 6, offset = -300", Log(form));
                 Assert.True(form.btnGoHome.Enabled);
                 Assert.Equal(-300, Get<int[]>(form, "TargetPosition")[2]);
 
+                Choose(form, "2 (Drive)");
                 form.btnAbortHome.PerformClick();
-                Assert.Equal(0x19, NEXTWPCIe.cmdData[3].CMD);
-                Assert.Contains("Abort homing.", Log(form));
+                Assert.Equal(new[] { 0, 0x19, 0 }, Enumerable.Range(1, 3).Select(i => (int)NEXTWPCIe.cmdData[i].CMD));
+                Assert.Contains("2 (Drive) Abort homing.", Log(form));
 
                 form.txtHomeOffset.Text = "x";
                 Assert.Equal(new[] { "Input value error" }, Answer(() => form.btnGoHome.PerformClick()));
                 Assert.DoesNotContain("offset = x", Log(form));
-            });
+            }, Ini(0, 0, 0, 15));
         }
 
         [Fact]
