@@ -7,6 +7,7 @@ using static ECM_PCIeITE.Tests.Ui;
 namespace ECM_PCIeITE.Tests
 {
     // Objects, outputs and the views: jobs 16-18 and 21.
+    [Collection("UI")]
     public class IoTests
     {
         [Fact]

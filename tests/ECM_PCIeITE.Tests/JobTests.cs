@@ -11,6 +11,7 @@ using static ECM_PCIeITE.Tests.Ui;
 namespace ECM_PCIeITE.Tests
 {
     // Start, settings, the card and the master: jobs 1-4, 20 and 22-25.
+    [Collection("UI")]
     public class JobTests
     {
         [Fact]

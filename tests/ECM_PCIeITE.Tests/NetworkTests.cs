@@ -7,6 +7,7 @@ using static ECM_PCIeITE.Tests.Ui;
 namespace ECM_PCIeITE.Tests
 {
     // Net Setup and the states: jobs 5-9.
+    [Collection("UI")]
     public class NetworkTests
     {
         static void Pick(select icon, string button)

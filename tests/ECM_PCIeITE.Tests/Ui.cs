@@ -15,14 +15,34 @@ using Xunit;
 
 namespace ECM_PCIeITE.Tests
 {
+    // Every test class joins this collection; when all have run, the WinForms thread ends, so that
+    // nothing of it is left running while the test host unloads.
+    [CollectionDefinition("UI")]
+    public class UiCollection : ICollectionFixture<UiCollection>, IDisposable
+    {
+        public void Dispose() { Ui.Stop(); }
+    }
+
     // Runs every test on one WinForms thread, with the real frmITE shown as the program shows it.
     public static class Ui
     {
         static readonly BlockingCollection<Action> work = new BlockingCollection<Action>();
+        static readonly Thread thread;
+
+        public static void Stop()
+        {
+            work.Add(() =>
+            {
+                GC.Collect();
+                GC.WaitForPendingFinalizers();
+            });
+            work.CompleteAdding();
+            thread.Join(10000);
+        }
 
         static Ui()
         {
-            var thread = new Thread(() =>
+            thread = new Thread(() =>
             {
                 SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
                 foreach (Action a in work.GetConsumingEnumerable()) a();
@@ -54,7 +74,12 @@ namespace ECM_PCIeITE.Tests
                 catch (Exception e) { error = e; }
                 finally
                 {
-                    if (form != null) { form.Close(); form.Dispose(); }
+                    if (form != null)
+                    {
+                        form.Close();
+                        WaitFor(() => !Get<System.ComponentModel.BackgroundWorker>(form, "bgwGetResp").IsBusy);
+                        form.Dispose();
+                    }
                     Environment.SetEnvironmentVariable("CARD_SLAVES", null);
                     done.Set();
                 }
