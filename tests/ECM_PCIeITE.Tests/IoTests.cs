@@ -15,8 +15,7 @@ namespace ECM_PCIeITE.Tests
         {
             Run(form =>
             {
-                Open(form);
-                State(form, form.btnPreOP, "0x2");
+                ToPreOP(form);
                 Get<ComboBox>(form, "cbSlave").SelectedIndex = 1;
                 Get<TextBox>(form, "txtIndex").Text = "607C";
                 Get<TextBox>(form, "txtSubIndex").Text = "0";

@@ -197,8 +197,7 @@ namespace ECM_PCIeITE.Tests
         {
             Run(form =>
             {
-                Open(form);
-                State(form, form.btnPreOP, "0x2");
+                ToPreOP(form);
                 Assert.Equal(new[] { "PCIe will be Reset." }, Answer(() => Click(form, "btnReset"), "Cancel"));
                 Assert.Equal(0, NEXTWPCIe.cmdData[0].CMD);
                 Answer(() => Click(form, "btnReset"));

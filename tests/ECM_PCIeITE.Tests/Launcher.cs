@@ -15,15 +15,22 @@ namespace ECM_PCIeITE.Tests
             {
                 foreach (Form dialog in Application.OpenForms)
                 {
-                    FieldInfo text = dialog.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                    string text = MessageText(dialog);
                     if (text == null) continue;
-                    Console.WriteLine(text.GetValue(dialog));
+                    Console.WriteLine(text);
                     dialog.Close();
                     return;
                 }
             };
             timer.Start();
             typeof(frmITE).Assembly.EntryPoint.Invoke(null, null);
+        }
+
+        // The text of a Mono message box; null for any other window.
+        public static string MessageText(Form dialog)
+        {
+            FieldInfo text = dialog.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+            return text == null ? null : (string)text.GetValue(dialog);
         }
     }
 }

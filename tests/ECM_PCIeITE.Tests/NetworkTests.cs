@@ -23,8 +23,7 @@ namespace ECM_PCIeITE.Tests
                 select[] icons = Get<select[]>(form, "selectIcon");
                 var group = Get<ComboBox>(form, "cmbGroup");
                 Assert.Equal(0, icons[0].selected);
-                Open(form);
-                State(form, form.btnPreOP, "0x2");
+                ToPreOP(form);
                 Assert.False(icons[0].Controls["rbNone"].Enabled);
                 Pick(icons[1], "rbIO");
                 Pick(icons[2], "rbNone");
@@ -46,8 +45,7 @@ namespace ECM_PCIeITE.Tests
         {
             Run(form =>
             {
-                Open(form);
-                State(form, form.btnPreOP, "0x2");
+                ToPreOP(form);
                 form.btnSetAxis.PerformClick();
                 Assert.Equal(new uint[] { 0x320, 0x10, 0, 0, 0, 0, 0, 0 }, Get<uint[]>(form, "Topology"));
                 Assert.Equal(2, NEXTWPCIe.cmdData[0].CMD);
@@ -63,8 +61,7 @@ namespace ECM_PCIeITE.Tests
         {
             Run(form =>
             {
-                Open(form);
-                State(form, form.btnPreOP, "0x2");
+                ToPreOP(form);
                 form.cmbCycleTime.SelectedIndex = 3;
                 form.btnSetDC.PerformClick();
                 Assert.Equal(3, NEXTWPCIe.cmdData[0].CMD);
@@ -80,8 +77,7 @@ namespace ECM_PCIeITE.Tests
         {
             Run(form =>
             {
-                Open(form);
-                State(form, form.btnPreOP, "0x2");
+                ToPreOP(form);
                 form.cmbDriveMode.SelectedIndex = 1;
                 Get<RadioButton>(form, "rbFreeRun").Checked = true;
                 form.btnDriveMode.PerformClick();

@@ -152,8 +152,7 @@ namespace ECM_PCIeITE.Tests
             {
                 foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
                 {
-                    FieldInfo text = dialog.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
-                    texts.Add(text != null ? (string)text.GetValue(dialog) : dialog.Text);
+                    texts.Add(Launcher.MessageText(dialog) ?? dialog.Text);
                     Find(dialog, button).PerformClick();
                 }
             };
@@ -187,10 +186,15 @@ namespace ECM_PCIeITE.Tests
             WaitFor(() => Master(form).Contains("State=" + state) && Get<GroupBox>(form, "gbState").Enabled);
         }
 
-        public static void ToOP(frmITE form)
+        public static void ToPreOP(frmITE form)
         {
             Open(form);
             State(form, form.btnPreOP, "0x2");
+        }
+
+        public static void ToOP(frmITE form)
+        {
+            ToPreOP(form);
             State(form, form.btnOP, "0x8");
         }
     }
