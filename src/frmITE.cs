@@ -183,7 +183,6 @@ namespace ECM_PCIeITE
 
         private void btnOP_Click(object sender, EventArgs e)
         {
-            gbState.Enabled = false;
             if (nowState == state.Init)
             {
                 btnPreOP.PerformClick();
@@ -191,6 +190,7 @@ namespace ECM_PCIeITE
                 System.Threading.Thread.Sleep(1000);
                 System.Windows.Forms.Application.DoEvents();
             }
+            gbState.Enabled = false;
             if (nowState == state.PreOP)
             {
                 btnSetAxis.PerformClick();

@@ -129,6 +129,18 @@ namespace ECM_PCIeITE.Tests
                 Assert.False(Get<GroupBox>(form, "gbServo").Enabled);
                 Assert.False(Get<GroupBox>(form, "gbObject").Enabled);
             });
+
+            // OP Mode straight from Init walks Pre OP and the setup first.
+            Run(form =>
+            {
+                Open(form);
+                State(form, form.btnOP, "0x8");
+                string log = Log(form);
+                int[] steps = new[] { "Change to PreOP", "Set Axis-", "Set Cycle Time", "Set Drive Mode", "Change to OP" }
+                    .Select(step => log.IndexOf(step)).ToArray();
+                Assert.True(steps[0] >= 0);
+                Assert.Equal(steps.OrderBy(at => at), steps);
+            });
         }
     }
 }
