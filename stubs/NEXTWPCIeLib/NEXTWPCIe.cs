@@ -28,9 +28,8 @@ namespace NEXTWPCIe_dotNET
         static readonly object sync = new object();
         static bool open;
         static int slaves;
-        static uint state, outputs, dcSetting, crcSetting;
+        static uint state, outputs;
         static int[] types = new int[65];
-        static uint[] driveMode = new uint[65];
         static bool[] servoOn = new bool[65];
         static ushort[] statusword = new ushort[65];
         static int[] position = new int[65];
@@ -122,8 +121,6 @@ namespace NEXTWPCIe_dotNET
                     }
                     respData[0].Data1 = (uint)slaves;
                     break;
-                case 3: dcSetting = r.Data2; break;
-                case 4: crcSetting = r.Data1; break;
                 case 0x21: respData[0].Data1 = outputs; break;
                 case 0x22: outputs = r.Data1; break;
                 case 0xBB: Reset(); break;
@@ -141,7 +138,6 @@ namespace NEXTWPCIe_dotNET
             }
             switch (r.CMD)
             {
-                case 6: driveMode[i] = r.Data1; break;
                 case 0x11: servoOn[i] = true; statusword[i] = 0x0237; break;
                 case 0x12: servoOn[i] = false; velocity[i] = 0; statusword[i] = 0x0250; break;
                 case 0x15:
