@@ -656,6 +656,7 @@ namespace ECM_PCIeITE
                         }
                         else if (cmbDriveMode.Text == "CSV")
                         {
+                            NEXTWPCIe_dotNET.NEXTWPCIe.cmdData[i].CMD = 0x16;
                             NEXTWPCIe_dotNET.NEXTWPCIe.cmdData[i].Data1 = (uint)PosCmd[i - 1, j] ;
                             NEXTWPCIe_dotNET.NEXTWPCIe.cmdData[i].Data2 = slaveOutput1;
                         }
@@ -754,6 +755,7 @@ namespace ECM_PCIeITE
             catch (Exception)
             {
                 MessageBox.Show("Input value error");
+                btnGoHome.Enabled = true;
             }
         }
         
@@ -996,7 +998,7 @@ namespace ECM_PCIeITE
                     System.Threading.Thread.Sleep(100);
                     System.Windows.Forms.Application.DoEvents();
 
-                    NEXTWPCIe_dotNET.NEXTWPCIe.ECMPCIeRead();
+                    lock (_TxLock) NEXTWPCIe_dotNET.NEXTWPCIe.ECMPCIeRead();
                     // Homing is tracked on only the last qualifying slave seen by the go-home
                     // loop. Bit 0x400 of its status word ends the wait.
                     if ((NEXTWPCIe_dotNET.NEXTWPCIe.respData[homingSlave].Parm & 0x400) > 0)

@@ -175,6 +175,24 @@ namespace ECM_PCIeITE.Tests
                 Assert.Equal(new object[] { "1 (HSP)" }, axes.Items.Cast<object>());
                 motion.Close();
             }, Ini(0, 1, 3, 2, 15));
+
+            // In CSV each frame's step goes out as a velocity command.
+            string[] csv = Ini();
+            csv[67] = "1";
+            Run(form =>
+            {
+                ToOP(form);
+                form.btnServoOn.PerformClick();
+                form.btnSetMotion.PerformClick();
+                var motion = Application.OpenForms.OfType<frmMotionControl>().Single();
+                Get<CheckedListBox>(motion, "clbAxis").SetItemChecked(0, true);
+                Get<TextBox>(motion, "txtDistance").Text = "700";
+                Get<TextBox>(motion, "txtFrames").Text = "7";
+                Click(motion, "btnStart");
+                Assert.Equal(0x16, NEXTWPCIe.cmdData[1].CMD);
+                Assert.Equal(100u, NEXTWPCIe.cmdData[1].Data1);
+                motion.Close();
+            }, csv);
         }
     }
 }
