@@ -137,7 +137,7 @@ namespace ECM_PCIeITE
             this.label19 = new System.Windows.Forms.Label();
             this.txtSlave13 = new System.Windows.Forms.TextBox();
             this.txtSlave9 = new System.Windows.Forms.TextBox();
-            this.txtSalve5 = new System.Windows.Forms.TextBox();
+            this.txtSlave5 = new System.Windows.Forms.TextBox();
             this.txtSlave1 = new System.Windows.Forms.TextBox();
             this.txtMaster = new System.Windows.Forms.TextBox();
             this.gbCRC = new System.Windows.Forms.GroupBox();
@@ -1164,7 +1164,7 @@ namespace ECM_PCIeITE
             this.gbDisplay.Controls.Add(this.label19);
             this.gbDisplay.Controls.Add(this.txtSlave13);
             this.gbDisplay.Controls.Add(this.txtSlave9);
-            this.gbDisplay.Controls.Add(this.txtSalve5);
+            this.gbDisplay.Controls.Add(this.txtSlave5);
             this.gbDisplay.Controls.Add(this.txtSlave1);
             this.gbDisplay.Controls.Add(this.txtMaster);
             this.gbDisplay.Controls.Add(this.rbResp);
@@ -1347,15 +1347,15 @@ namespace ECM_PCIeITE
             this.txtSlave9.TabIndex = 25;
             this.txtSlave9.TabStop = false;
             // 
-            // txtSalve5
+            // txtSlave5
             // 
-            this.txtSalve5.Location = new System.Drawing.Point(343, 64);
-            this.txtSalve5.Multiline = true;
-            this.txtSalve5.Name = "txtSalve5";
-            this.txtSalve5.ReadOnly = true;
-            this.txtSalve5.Size = new System.Drawing.Size(161, 363);
-            this.txtSalve5.TabIndex = 27;
-            this.txtSalve5.TabStop = false;
+            this.txtSlave5.Location = new System.Drawing.Point(343, 64);
+            this.txtSlave5.Multiline = true;
+            this.txtSlave5.Name = "txtSlave5";
+            this.txtSlave5.ReadOnly = true;
+            this.txtSlave5.Size = new System.Drawing.Size(161, 363);
+            this.txtSlave5.TabIndex = 27;
+            this.txtSlave5.TabStop = false;
             // 
             // txtSlave1
             // 
@@ -1593,7 +1593,7 @@ namespace ECM_PCIeITE
         private System.Windows.Forms.Label label19;
         private System.Windows.Forms.TextBox txtSlave13;
         private System.Windows.Forms.TextBox txtSlave9;
-        private System.Windows.Forms.TextBox txtSalve5;
+        private System.Windows.Forms.TextBox txtSlave5;
         private System.Windows.Forms.TextBox txtSlave1;
         private System.Windows.Forms.TextBox txtMaster;
         private System.Windows.Forms.Button btnGetStatus;

@@ -625,7 +625,7 @@ namespace ECM_PCIeITE
                 + "\r\n[" + 65 + "] Index=0x" + Convert.ToString(NEXTWPCIe_dotNET.NEXTWPCIe.cmdData[65].Data1, 16).ToUpper()
                        + "\r\n[" + 65 + "] Value=0x" + Convert.ToString(NEXTWPCIe_dotNET.NEXTWPCIe.cmdData[65].Data2, 16).ToUpper();
             txtSlave1.Text = checkCommand(cmbSlave1.SelectedIndex * 16 + 1, cmbSlave1.SelectedIndex * 16 + 4);
-            txtSalve5.Text = checkCommand(cmbSlave2.SelectedIndex * 16 + 5, cmbSlave2.SelectedIndex * 16 + 8);
+            txtSlave5.Text = checkCommand(cmbSlave2.SelectedIndex * 16 + 5, cmbSlave2.SelectedIndex * 16 + 8);
             txtSlave9.Text = checkCommand(cmbSlave3.SelectedIndex * 16 + 9, cmbSlave3.SelectedIndex * 16 + 12);
             txtSlave13.Text = checkCommand(cmbSlave4.SelectedIndex * 16 + 13, cmbSlave4.SelectedIndex * 16 + 16);
         }
@@ -928,7 +928,7 @@ namespace ECM_PCIeITE
                          + "\r\n[" + 65 + "] Index=0x" + Convert.ToString(NEXTWPCIe_dotNET.NEXTWPCIe.respData[65].Data1, 16).ToUpper()
                                 + "\r\n[" + 65 + "] Value=0x" + Convert.ToString(NEXTWPCIe_dotNET.NEXTWPCIe.respData[65].Data2, 16).ToUpper();
                     txtSlave1.Text = checkResponse(cmbSlave1.SelectedIndex * 16 + 1, cmbSlave1.SelectedIndex * 16 + 4);
-                    txtSalve5.Text = checkResponse(cmbSlave2.SelectedIndex * 16 + 5, cmbSlave2.SelectedIndex * 16 + 8);
+                    txtSlave5.Text = checkResponse(cmbSlave2.SelectedIndex * 16 + 5, cmbSlave2.SelectedIndex * 16 + 8);
                     txtSlave9.Text = checkResponse(cmbSlave3.SelectedIndex * 16 + 9, cmbSlave3.SelectedIndex * 16 + 12);
                     txtSlave13.Text = checkResponse(cmbSlave4.SelectedIndex * 16 + 13, cmbSlave4.SelectedIndex * 16 + 16);
                 }
