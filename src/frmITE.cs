@@ -803,7 +803,6 @@ namespace ECM_PCIeITE
         {
             resetCmd();
             string _string = txtIndex.Text + txtSubIndex.Text.PadLeft(4, '0');
-            string sizeString = txtSize.Text.PadLeft(2, '0');
             try
             {
                 NEXTWPCIe_dotNET.NEXTWPCIe.cmdData[65].CMD = 8;
@@ -970,7 +969,7 @@ namespace ECM_PCIeITE
                     // replies logs the slave count.
                     if (resp == 2)
                     {
-                        if (--slavesCheck == 0) logMessage(((uint)NEXTWPCIe_dotNET.NEXTWPCIe.respData[0].Data1) + " slaves found.");
+                        if (--slavesCheck == 0) logMessage(NEXTWPCIe_dotNET.NEXTWPCIe.respData[0].Data1 + " slaves found.");
                     }
                     else
                     {
@@ -1178,7 +1177,7 @@ namespace ECM_PCIeITE
         {
             if (!motionSending) resetCmd();
             NEXTWPCIe_dotNET.NEXTWPCIe.cmdData[0].CMD = 0x21;
-            NEXTWPCIe_dotNET.NEXTWPCIe.cmdData[0].Data1 = (uint)0;
+            NEXTWPCIe_dotNET.NEXTWPCIe.cmdData[0].Data1 = 0;
             if (!motionSending) PCIeTxRx();
         }
 
