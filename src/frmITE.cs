@@ -207,7 +207,7 @@ namespace ECM_PCIeITE
             resetCmd();
             NEXTWPCIe_dotNET.NEXTWPCIe.cmdData[0].CMD = 1;
             NEXTWPCIe_dotNET.NEXTWPCIe.cmdData[0].Parm = 0;
-            NEXTWPCIe_dotNET.NEXTWPCIe.cmdData[0].Data1 = 8;
+            NEXTWPCIe_dotNET.NEXTWPCIe.cmdData[0].Data1 = (uint)state.OP;
             NEXTWPCIe_dotNET.NEXTWPCIe.cmdData[0].Data2 = 0;
             PCIeTxRx();
             resqState = state.OP;
@@ -268,7 +268,7 @@ namespace ECM_PCIeITE
             resetCmd();
             NEXTWPCIe_dotNET.NEXTWPCIe.cmdData[0].CMD = 1;
             NEXTWPCIe_dotNET.NEXTWPCIe.cmdData[0].Parm = 0;
-            NEXTWPCIe_dotNET.NEXTWPCIe.cmdData[0].Data1 = 2;
+            NEXTWPCIe_dotNET.NEXTWPCIe.cmdData[0].Data1 = (uint)state.PreOP;
             NEXTWPCIe_dotNET.NEXTWPCIe.cmdData[0].Data2 = 0;
             PCIeTxRx();
             gbState.Enabled = false;
@@ -297,7 +297,7 @@ namespace ECM_PCIeITE
             resetCmd();
             NEXTWPCIe_dotNET.NEXTWPCIe.cmdData[0].CMD = 1;
             NEXTWPCIe_dotNET.NEXTWPCIe.cmdData[0].Parm = 0;
-            NEXTWPCIe_dotNET.NEXTWPCIe.cmdData[0].Data1 = 4;
+            NEXTWPCIe_dotNET.NEXTWPCIe.cmdData[0].Data1 = (uint)state.SafeOP;
             NEXTWPCIe_dotNET.NEXTWPCIe.cmdData[0].Data2 = 0;
             PCIeTxRx();
             System.Threading.Thread.Sleep(10);
@@ -431,7 +431,7 @@ namespace ECM_PCIeITE
             resetCmd();
             NEXTWPCIe_dotNET.NEXTWPCIe.cmdData[0].CMD = 1;
             NEXTWPCIe_dotNET.NEXTWPCIe.cmdData[0].Parm = 0;
-            NEXTWPCIe_dotNET.NEXTWPCIe.cmdData[0].Data1 = 1;
+            NEXTWPCIe_dotNET.NEXTWPCIe.cmdData[0].Data1 = (uint)state.Init;
             NEXTWPCIe_dotNET.NEXTWPCIe.cmdData[0].Data2 = 0;
             PCIeTxRx();
             gbState.Enabled = false;
