@@ -1642,7 +1642,7 @@ namespace ECM_PCIeITE
         private uint slaveOutput1 = 0;
         private uint CSP_Value = 0;
         private int tempCnt = 0;
-        private state resqState;
+        private state requestedState;
         private bool SDOClear = false;
         internal uint[] outputValue;
         internal byte[] IOSlaves;

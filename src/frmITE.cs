@@ -210,7 +210,7 @@ namespace ECM_PCIeITE
             NEXTWPCIe_dotNET.NEXTWPCIe.cmdData[0].Data1 = (uint)state.OP;
             NEXTWPCIe_dotNET.NEXTWPCIe.cmdData[0].Data2 = 0;
             PCIeTxRx();
-            resqState = state.OP;
+            requestedState = state.OP;
             stateCheck = 20;
         }
 
@@ -272,7 +272,7 @@ namespace ECM_PCIeITE
             NEXTWPCIe_dotNET.NEXTWPCIe.cmdData[0].Data2 = 0;
             PCIeTxRx();
             gbState.Enabled = false;
-            resqState = state.PreOP;
+            requestedState = state.PreOP;
             stateCheck = 14;
             resetCmd();
             PCIeTxRx();
@@ -301,7 +301,7 @@ namespace ECM_PCIeITE
             NEXTWPCIe_dotNET.NEXTWPCIe.cmdData[0].Data2 = 0;
             PCIeTxRx();
             System.Threading.Thread.Sleep(10);
-            resqState = state.SafeOP;
+            requestedState = state.SafeOP;
             stateCheck = 20;
             resetCmd();
             PCIeTxRx();
@@ -435,7 +435,7 @@ namespace ECM_PCIeITE
             NEXTWPCIe_dotNET.NEXTWPCIe.cmdData[0].Data2 = 0;
             PCIeTxRx();
             gbState.Enabled = false;
-            resqState = state.Init;
+            requestedState = state.Init;
             stateCheck = 15;
             resetCmd();
             PCIeTxRx();
@@ -791,10 +791,10 @@ namespace ECM_PCIeITE
             resetCmd();
             // The index and the sub-index padded to 4 digits form one hex word. For example, 6099
             // and 1 give 0x60990001.
-            string _string = txtIndex.Text + txtSubIndex.Text.PadLeft(4, '0');
+            string objectIndex = txtIndex.Text + txtSubIndex.Text.PadLeft(4, '0');
             NEXTWPCIe_dotNET.NEXTWPCIe.cmdData[65].CMD = 7;
             NEXTWPCIe_dotNET.NEXTWPCIe.cmdData[65].Parm = (ushort)(cbSlave.SelectedIndex + 1);
-            NEXTWPCIe_dotNET.NEXTWPCIe.cmdData[65].Data1 = Convert.ToUInt32(_string, 16);
+            NEXTWPCIe_dotNET.NEXTWPCIe.cmdData[65].Data1 = Convert.ToUInt32(objectIndex, 16);
             PCIeTxRx();
             logMessage("Read " + cbSlave.Text + " 0x" + txtIndex.Text + ":" + txtSubIndex.Text);
         }
@@ -802,14 +802,14 @@ namespace ECM_PCIeITE
         private void btnWrite_Click(object sender, EventArgs e)
         {
             resetCmd();
-            string _string = txtIndex.Text + txtSubIndex.Text.PadLeft(4, '0');
+            string objectIndex = txtIndex.Text + txtSubIndex.Text.PadLeft(4, '0');
             try
             {
                 NEXTWPCIe_dotNET.NEXTWPCIe.cmdData[65].CMD = 8;
                 // Size goes in the high byte and the slave number in the low byte. For example,
                 // size 4 and slave 3 give 0x0403.
                 NEXTWPCIe_dotNET.NEXTWPCIe.cmdData[65].Parm = (ushort)(ushort.Parse(txtSize.Text) * 0x100 + cbSlave.SelectedIndex + 1);
-                NEXTWPCIe_dotNET.NEXTWPCIe.cmdData[65].Data1 = Convert.ToUInt32(_string, 16);
+                NEXTWPCIe_dotNET.NEXTWPCIe.cmdData[65].Data1 = Convert.ToUInt32(objectIndex, 16);
                 NEXTWPCIe_dotNET.NEXTWPCIe.cmdData[65].Data2 = (uint)Int32.Parse(txtValue.Text);
                 PCIeTxRx();
                 logMessage("Write " + cbSlave.Text + " 0x" + txtIndex.Text + ":" + txtSubIndex.Text + " = " + txtValue.Text);
@@ -939,9 +939,9 @@ namespace ECM_PCIeITE
                 // reports before giving up.
                 if (stateCheck >= 10)
                 {
-                    if ((int)resqState == state)
+                    if ((int)requestedState == state)
                     {
-                        nowState = resqState;
+                        nowState = requestedState;
                         buttonControl(nowState);
                         stateCheck = 0;
                     }
@@ -1215,13 +1215,13 @@ namespace ECM_PCIeITE
         private void btnCRC_Click(object sender, EventArgs e)
         {
             resetCmd();
-            uint _d = 0;
-            if (cbCRCCommand.Checked) _d += 1;
+            uint checkBits = 0;
+            if (cbCRCCommand.Checked) checkBits += 1;
             // Bit 0 enables the command check and bit 4 enables the response check.
-            if (cbCRCResponse.Checked) _d += 16;
+            if (cbCRCResponse.Checked) checkBits += 16;
             NEXTWPCIe_dotNET.NEXTWPCIe.cmdData[0].CMD = 4;
             NEXTWPCIe_dotNET.NEXTWPCIe.cmdData[0].Parm = 0;
-            NEXTWPCIe_dotNET.NEXTWPCIe.cmdData[0].Data1 = _d;
+            NEXTWPCIe_dotNET.NEXTWPCIe.cmdData[0].Data1 = checkBits;
             NEXTWPCIe_dotNET.NEXTWPCIe.cmdData[0].Data2 = 0;
             PCIeTxRx();
             MessageBox.Show("Warning: changes will take effect only at next reboot.");
