@@ -6,7 +6,7 @@ using static ECM_PCIeITE.Tests.Ui;
 
 namespace ECM_PCIeITE.Tests
 {
-    // The Drive group and the Motion window in OP: jobs 10-15 and 19.
+    // The Drive group and the Motion window in OP.
     [Collection("UI")]
     public class DriveTests
     {

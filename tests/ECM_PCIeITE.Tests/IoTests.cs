@@ -6,7 +6,7 @@ using static ECM_PCIeITE.Tests.Ui;
 
 namespace ECM_PCIeITE.Tests
 {
-    // Objects, outputs and the views: jobs 16-18 and 21.
+    // Objects, outputs and the views.
     [Collection("UI")]
     public class IoTests
     {

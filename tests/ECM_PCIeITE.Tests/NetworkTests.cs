@@ -6,7 +6,7 @@ using static ECM_PCIeITE.Tests.Ui;
 
 namespace ECM_PCIeITE.Tests
 {
-    // Net Setup and the states: jobs 5-9.
+    // Net Setup and the states.
     [Collection("UI")]
     public class NetworkTests
     {

@@ -10,9 +10,9 @@ using static ECM_PCIeITE.Tests.Ui;
 
 namespace ECM_PCIeITE.Tests
 {
-    // Start, settings, the card and the master: jobs 1-4, 20 and 22-25.
+    // Start, settings, the card, the master, CRC, Reset, the log and About.
     [Collection("UI")]
-    public class JobTests
+    public class ProgramTests
     {
         [Fact]
         public void Start_ShowsVersionInTitle_AndExitsWithoutTheLibrary()
